@@ -1,0 +1,7 @@
+namespace ICSharpCode.SharpZipLib.Core
+{
+	/// <summary>
+	/// Reports progress of a long operation through ProgressEventArgs.
+	/// </summary>
+	public delegate void ProgressHandler(object sender, ProgressEventArgs e);
+}
