@@ -10,7 +10,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using CyveZo.wfLibrary;
 using alvoDor.Properties;
-using ICSharpCode.SharpZipLib.Checksums;
+using ICSharpCode.SharpZipLib.Checksum;
 using ICSharpCode.SharpZipLib.Zip;
 
 namespace alvoDor
@@ -167,7 +167,7 @@ namespace alvoDor
             set { this.m_IsIncludeSubDirectory = value; }
         }
 
-        private ICSharpCode.SharpZipLib.Checksums.Crc32 crc32;
+        private ICSharpCode.SharpZipLib.Checksum.Crc32 crc32;
         private bool m_IsBackupZip = true;
         /// <summary>
         /// 备份ZIP文件

@@ -89,7 +89,7 @@ namespace alvoDor
 
         private Stopwatch stopwatch = new Stopwatch();
 
-        private ICSharpCode.SharpZipLib.Checksums.Crc32 crc;
+        private ICSharpCode.SharpZipLib.Checksum.Crc32 crc;
 
         private ICSharpCode.SharpZipLib.Zip.ZipOutputStream zipOutputStream;
 
@@ -443,7 +443,7 @@ namespace alvoDor
                     this.backupZipFile = this.path + "alvoDor_Backup_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + "_" + str.GetRandomString(8).ToLower() + ".zip";
                 }
                 this.txtBackupZipFile.Text = this.backupZipFile;
-                this.crc = new ICSharpCode.SharpZipLib.Checksums.Crc32();
+                this.crc = new ICSharpCode.SharpZipLib.Checksum.Crc32();
                 this.zipOutputStream = new ICSharpCode.SharpZipLib.Zip.ZipOutputStream(File.Create(this.backupZipFile));
                 // Deflate level 6 on SharpZipLib's 0–9 scale.
                 this.zipOutputStream.SetLevel(6);
