@@ -124,7 +124,6 @@ namespace alvoDor
             {
                 p_txtTarget.Text = frmHistory.g_strReturnItemText;
             }
-            frmHistory.Dispose();
         }
         #endregion 历史记录
 

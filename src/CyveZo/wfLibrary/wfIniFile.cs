@@ -38,7 +38,13 @@ namespace CyveZo.wfLibrary
             }
             else
             {
-                this.Insert(intSection + 1, strLine);
+                // New keys go after the last line of their section.
+                int intEnd = intSection + 1;
+                while (intEnd < this.Count && !this[intEnd].Trim().StartsWith("["))
+                {
+                    intEnd++;
+                }
+                this.Insert(intEnd, strLine);
             }
         }
 
