@@ -228,8 +228,8 @@ namespace alvoDor
             {
                 string DateTimeNowSteing = DateTime.Now.ToString("yyyy_MM_dd_HHmmss");
                 string RandomString = clsString.GetRandomString(8);
-                string LogsSuccessFile = Application.StartupPath + "\\logs\\" + DateTimeNowSteing + "_" + RandomString + "_成功.txt";
-                string LogsFailureFile = Application.StartupPath + "\\logs\\" + DateTimeNowSteing + "_" + RandomString + "_失败.txt";
+                string LogsSuccessFile = Path.Combine(Application.StartupPath, "logs", DateTimeNowSteing + "_" + RandomString + "_成功.txt");
+                string LogsFailureFile = Path.Combine(Application.StartupPath, "logs", DateTimeNowSteing + "_" + RandomString + "_失败.txt");
 
                 this.txtLogsSuccessFile.Text = LogsSuccessFile;
                 this.txtLogsFailureFile.Text = LogsFailureFile;

@@ -421,7 +421,7 @@ namespace alvoDor
                 // Log names combine the start time and a random suffix, for example "2_成功.txt" and
                 // "_失败.txt" next to a shared prefix under the logs folder. The writers exist only
                 // when fileLogs is "1".
-                string str2 = Application.StartupPath + @"\logs\" + DateTime.Now.ToString("yyyy_MM_dd_HHmmss") + "_" + str.GetRandomString(8);
+                string str2 = Path.Combine(Application.StartupPath, "logs", DateTime.Now.ToString("yyyy_MM_dd_HHmmss") + "_" + str.GetRandomString(8));
                 string str3 = str2 + "_成功.txt";
                 string str4 = str2 + "_失败.txt";
                 this.txtLogsSuccessFile.Text = str3;
