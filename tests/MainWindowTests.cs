@@ -1,3 +1,5 @@
+extern alias zip;
+
 using System;
 using System.Drawing;
 using System.IO;
@@ -6,7 +8,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Reflection;
 using CyveZo.wfWinCtrl;
-using ICSharpCode.SharpZipLib.Zip;
+using zip::ICSharpCode.SharpZipLib.Zip;
 using Xunit;
 
 namespace alvoDor.Tests
