@@ -1,7 +1,6 @@
 extern alias zip;
 
 using System;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -320,10 +319,7 @@ namespace alvoDor.Tests
                     f.BeginInvoke((Action)(() =>
                     {
                         Label first = Ui.All(f).OfType<wfHoverLabel>().First();
-                        // A right-click reaches the label as WM_CONTEXTMENU, which opens its menu.
-                        Point at = first.PointToScreen(Point.Empty);
-                        Message m = Message.Create(first.Handle, 0x7B, first.Handle, (IntPtr)((at.Y << 16) | at.X));
-                        typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(first, new object[] { m });
+                        Ui.RightClick(first);
                         first.ContextMenuStrip.Items[0].PerformClick();
                         shown = Ui.All(f).OfType<wfHoverLabel>().Select(l => l.Text).ToArray();
                         f.DialogResult = DialogResult.Cancel;

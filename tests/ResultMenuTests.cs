@@ -120,7 +120,11 @@ namespace alvoDor.Tests
                 Form result = Run(ui, p_IsSuper, dir, "hello");
                 foreach (string[] box in boxes)
                 {
-                    string path = Ui.Find<TextBox>(result, box[0]).Text;
+                    TextBox txt = Ui.Find<TextBox>(result, box[0]);
+                    string path = txt.Text;
+                    Ui.RightClick(txt);
+                    Assert.True(txt.ContextMenuStrip.Visible);
+                    txt.ContextMenuStrip.Close();
                     Item(result, box[0], box[1]).PerformClick();
                     Assert.Equal(path, Clipboard.GetText());
                     if (box[2] != null)

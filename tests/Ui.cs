@@ -55,6 +55,14 @@ namespace alvoDor.Tests
             p_root.BeginInvoke((Action)(() => btn.PerformClick()));
         }
 
+        /// <summary>A right-click reaches a control as WM_CONTEXTMENU, which opens its menu.</summary>
+        public static void RightClick(Control p_ctl)
+        {
+            System.Drawing.Point at = p_ctl.PointToScreen(System.Drawing.Point.Empty);
+            Message m = Message.Create(p_ctl.Handle, 0x7B, p_ctl.Handle, (IntPtr)((at.Y << 16) | at.X));
+            typeof(Control).GetMethod("WndProc", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(p_ctl, new object[] { m });
+        }
+
         public static IEnumerable<Control> All(Control p_root)
         {
             foreach (Control c in p_root.Controls)

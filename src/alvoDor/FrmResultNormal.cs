@@ -204,6 +204,8 @@ namespace alvoDor
             bool p_IsIncSubDir, bool p_IsBackupZip)
         {
             InitializeComponent();
+            // Mono gives every TextBox its own edit menu, which would hide these boxes' menus.
+            foreach (TextBox txtBox in new TextBox[] { txtBackupZipFile, txtLogsSuccessFile, txtLogsFailureFile }) txtBox.ContextMenu = null;
 
             this.frmMainParent = p_frmMain;
 

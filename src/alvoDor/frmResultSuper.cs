@@ -403,6 +403,8 @@ namespace alvoDor
         public frmResultSuper(frmMain p_frmMain, bool p_IsAuthorize, string p_strOpenWithDefaultApplication, string p_strFileLogs, int p_intOperate, string p_strPath, string p_strExtList, string p_strFind, string p_strReplace, bool p_IsMatchCase, bool p_IsIncSubDir, bool p_IsBackupZip)
         {
             this.InitializeComponent();
+            // Mono gives every TextBox its own edit menu, which would hide these boxes' menus.
+            foreach (TextBox txtBox in new TextBox[] { this.txtBackupZipFile, this.txtLogsSuccessFile, this.txtLogsFailureFile }) txtBox.ContextMenu = null;
             this.mainForm = p_frmMain;
             this.isAuthorize = p_IsAuthorize;
             this.openWithDefaultApplication = p_strOpenWithDefaultApplication;
