@@ -265,9 +265,9 @@ namespace alvoDor.Tests
             }
         }
 
-        private static void ClickLabel(Control p_lbl)
+        private static void ClickLabel(Control p_lbl, EventArgs p_e = null)
         {
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(p_lbl, new object[] { EventArgs.Empty });
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(p_lbl, new object[] { p_e ?? EventArgs.Empty });
         }
 
         [Fact]
@@ -313,12 +313,15 @@ namespace alvoDor.Tests
                 Assert.Equal("second", Ui.Find<TextBox>(main, "txtFind").Text);
 
                 ui.Answer = "Yes";
+                DialogResult rightClick = DialogResult.Abort;
                 ui.Handler = f =>
                 {
                     if (!(f is frmHistoryList)) return false;
                     f.BeginInvoke((Action)(() =>
                     {
                         Label first = Ui.All(f).OfType<wfHoverLabel>().First();
+                        ClickLabel(first, new MouseEventArgs(MouseButtons.Right, 1, 0, 0, 0));
+                        rightClick = f.DialogResult;
                         Ui.RightClick(first);
                         first.ContextMenuStrip.Items[0].PerformClick();
                         shown = Ui.All(f).OfType<wfHoverLabel>().Select(l => l.Text).ToArray();
@@ -327,6 +330,7 @@ namespace alvoDor.Tests
                     return true;
                 };
                 Ui.Find<Button>(main, "btnFindHistory").PerformClick();
+                Assert.Equal(DialogResult.None, rightClick);
                 Assert.Equal(new[] { "second" }, shown);
                 Assert.Equal("second", File.ReadAllText(find).Trim());
             }

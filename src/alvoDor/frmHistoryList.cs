@@ -71,6 +71,12 @@ namespace alvoDor
 
         void lblItem_Click(object sender, EventArgs e)
         {
+            // As on the panel, only the left button picks; the right one opens the menu.
+            MouseEventArgs mea = e as MouseEventArgs;
+            if (mea != null && mea.Button != MouseButtons.Left)
+            {
+                return;
+            }
 
             CyveZo.wfWinCtrl.wfHoverLabel objLable = (CyveZo.wfWinCtrl.wfHoverLabel)sender;
             g_strReturnItemText = objLable.Text;
