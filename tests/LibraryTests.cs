@@ -63,6 +63,29 @@ namespace alvoDor.Tests
         }
 
         [Fact]
+        public void Export_DataTable_EscapesQuotesAndMarkupAndWritesRowsPast32767()
+        {
+            string dir = Ui.NewFolder();
+            DataTable table = new DataTable("tblList");
+            table.Columns.Add("名称");
+            table.Rows.Add("say \"hi\", R&D <b>");
+            wfExport export = new wfExport();
+            export.ToCSV(table, dir + "a.csv");
+            Assert.Equal(new[] { "\"名称\"", "\"say \"\"hi\"\", R&D <b>\"" }, File.ReadAllLines(dir + "a.csv", Encoding.Default));
+            export.ToXML(table, dir + "a.xml");
+            Assert.Equal("say \"hi\", R&D <b>", System.Xml.Linq.XDocument.Load(dir + "a.xml").Root.Element("dt").Element("名称").Value);
+            export.ToHTM(table, dir + "a.htm");
+            Assert.Contains("<td>say &quot;hi&quot;, R&amp;D &lt;b&gt;</td>", File.ReadAllText(dir + "a.htm", Encoding.Default));
+
+            table.Rows.Clear();
+            for (int i = 0; i < 32768; i++) table.Rows.Add("x");
+            export.ToXLS(table, dir + "a.xls");
+            string[] records = XlsRecords(dir + "a.xls");
+            // The last row is sheet row 32768, the unsigned 16-bit row field read here as a short.
+            Assert.Equal(new[] { "204:-32768,0=x", "A" }, records.Skip(records.Length - 2));
+        }
+
+        [Fact]
         public void Export_Grid_WritesEachFormatWithoutNewRowAndXlsHasExpired()
         {
             string dir = Ui.NewFolder();

@@ -6,6 +6,7 @@ using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using CyveZo.wfWinCtrl;
 using zip::ICSharpCode.SharpZipLib.Zip;
 using Xunit;
@@ -265,13 +266,53 @@ namespace alvoDor.Tests
             }
         }
 
+        private struct RLimit { public ulong Cur, Max; }
+        [DllImport("libc")] private static extern int getrlimit(int p_intResource, out RLimit p_limit);
+        [DllImport("libc")] private static extern int setrlimit(int p_intResource, ref RLimit p_limit);
+        [DllImport("libc")] private static extern IntPtr signal(int p_intSignal, IntPtr p_handler);
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void Replace_WhenTheNewTextCannotBeWritten_KeepsTheOriginal(bool p_IsSuper)
+        {
+            string dir = Ui.NewFolder();
+            string file = Ui.Write(dir + "a.txt", string.Concat(Enumerable.Repeat("hello ", 10000)), GBK);
+            byte[] before = File.ReadAllBytes(file);
+            using (Ui ui = new Ui())
+            {
+                frmMain main = ShowMain();
+                Ui.Find<CheckBox>(main, "chkBackupZip").Checked = false;
+                // A file size limit (RLIMIT_FSIZE, SIGXFSZ ignored) fails the longer text's write
+                // as a full disk would.
+                RLimit old, low;
+                getrlimit(1, out old);
+                low = new RLimit { Cur = 200 * 1024, Max = old.Max };
+                IntPtr handler = signal(25, (IntPtr)1);
+                setrlimit(1, ref low);
+                try
+                {
+                    Start(main, dir, "hello", new string('x', 50), "btnReplace", p_IsSuper);
+                    Ui.Pump(() => ui.Captions.Contains(Done));
+                }
+                finally
+                {
+                    setrlimit(1, ref old);
+                    signal(25, handler);
+                }
+                Form result = Application.OpenForms.Cast<Form>().Single(f => f != main);
+                Assert.Equal(before, File.ReadAllBytes(file));
+                Assert.Equal(file, File.ReadAllText(Box(result, "txtLogsFailureFile")).Trim());
+            }
+        }
+
         private static void ClickLabel(Control p_lbl, EventArgs p_e = null)
         {
             typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(p_lbl, new object[] { p_e ?? EventArgs.Empty });
         }
 
         [Fact]
-        public void History_StoresNewestFirstPicksAndDeletes()
+        public void History_StoresNewestFirstPicksAndDeletesTheWholeEntryOnly()
         {
             string find = Path.Combine(Application.StartupPath, "HistoryFind.txt");
             File.Delete(find);
@@ -290,7 +331,7 @@ namespace alvoDor.Tests
                 Ui.Find<Button>(main, "btnFindHistory").PerformClick();
                 Assert.Empty(shown);
 
-                foreach (string text in new[] { "first", "second", "first" })
+                foreach (string text in new[] { "first", "firstly", "first" })
                 {
                     Start(main, dir, text, "", "btnFind");
                     Form result = Application.OpenForms.OfType<frmResultNormal>().Single();
@@ -298,7 +339,7 @@ namespace alvoDor.Tests
                     ui.Captions.Clear();
                     result.Close();
                 }
-                Assert.Equal(Ui.Bytes("first\r\nsecond", new UTF8Encoding(true)), File.ReadAllBytes(find));
+                Assert.Equal(Ui.Bytes("first\r\nfirstly", new UTF8Encoding(true)), File.ReadAllBytes(find));
 
                 ui.Handler = f =>
                 {
@@ -309,8 +350,8 @@ namespace alvoDor.Tests
                 };
                 Ui.Find<TextBox>(main, "txtFind").Text = "";
                 Ui.Find<Button>(main, "btnFindHistory").PerformClick();
-                Assert.Equal(new[] { "first", "second" }, shown);
-                Assert.Equal("second", Ui.Find<TextBox>(main, "txtFind").Text);
+                Assert.Equal(new[] { "first", "firstly" }, shown);
+                Assert.Equal("firstly", Ui.Find<TextBox>(main, "txtFind").Text);
 
                 ui.Answer = "Yes";
                 DialogResult rightClick = DialogResult.Abort;
@@ -331,8 +372,8 @@ namespace alvoDor.Tests
                 };
                 Ui.Find<Button>(main, "btnFindHistory").PerformClick();
                 Assert.Equal(DialogResult.None, rightClick);
-                Assert.Equal(new[] { "second" }, shown);
-                Assert.Equal("second", File.ReadAllText(find).Trim());
+                Assert.Equal(new[] { "firstly" }, shown);
+                Assert.Equal("firstly", File.ReadAllText(find).Trim());
             }
         }
 

@@ -314,7 +314,7 @@ namespace alvoDor
                     }
 
                     //close logs files
-                    if (this.intOperate == 1)
+                    if (this.intOperate == 1 || this.intOperate == 2)
                     {
                         if (this.strFileLogs == "1")
                         {
@@ -572,32 +572,32 @@ namespace alvoDor
                     //00 00 FE FF UTF-32/UCS-4, big-endian.
                     //2B 2F 76    UTF-7
 
-                    if (ss[0] == 0x0 && ss[1] == 0x0 && ss[2] == 0xFE && ss[3] == 0xFF)
+                    if (ss.Length == 4 && ss[0] == 0x0 && ss[1] == 0x0 && ss[2] == 0xFE && ss[3] == 0xFF)
                     {
                         encoding = new UTF32Encoding(true, true);
                         blnGetFileCharacterSetBool = true;
                     }
-                    else if (ss[0] == 0xFF && ss[1] == 0xFE && ss[2] == 0x0 && ss[3] == 0x0)
+                    else if (ss.Length == 4 && ss[0] == 0xFF && ss[1] == 0xFE && ss[2] == 0x0 && ss[3] == 0x0)
                     {
                         encoding = new UTF32Encoding(false, true);
                         blnGetFileCharacterSetBool = true;
                     }
-                    else if (ss[0] == 0xEF && ss[1] == 0xBB && ss[2] == 0xBF)
+                    else if (ss.Length >= 3 && ss[0] == 0xEF && ss[1] == 0xBB && ss[2] == 0xBF)
                     {
                         encoding = new UTF8Encoding(true);
                         blnGetFileCharacterSetBool = true;
                     }
-                    else if (ss[0] == 0x2B && ss[1] == 0x2F && ss[2] == 0x76)
+                    else if (ss.Length >= 3 && ss[0] == 0x2B && ss[1] == 0x2F && ss[2] == 0x76)
                     {
                         encoding = new UTF7Encoding();
                         blnGetFileCharacterSetBool = true;
                     }
-                    else if (ss[0] == 0xFE && ss[1] == 0xFF)
+                    else if (ss.Length >= 2 && ss[0] == 0xFE && ss[1] == 0xFF)
                     {
                         encoding = new UnicodeEncoding(true, true);
                         blnGetFileCharacterSetBool = true;
                     }
-                    else if (ss[0] == 0xFF && ss[1] == 0xFE)
+                    else if (ss.Length >= 2 && ss[0] == 0xFF && ss[1] == 0xFE)
                     {
                         encoding = new UnicodeEncoding(false, true);
                         blnGetFileCharacterSetBool = true;
@@ -795,11 +795,12 @@ namespace alvoDor
         //完成后显示结果
         private void _showProcessBar()
         {
-            // Both worker threads invoke this when they end. Only the later call, with both flags
-            // set, writes the summary. Invoke runs both calls on the UI thread, so they cannot
-            // overlap.
+            // Both worker threads invoke this when they end. Only the first call that finds both
+            // flags set writes the summary: it clears one flag, because both threads may set their
+            // flags before either call runs.
             if (this.IsFileSearchFinish == true && this.IsOperateFinish == true)
             {
+                this.IsOperateFinish = false;
                 this.stopwatch.Stop();
 
                 this.txtCurrentPath.Text = this.txtPath.Text;
@@ -885,12 +886,13 @@ namespace alvoDor
         private bool _matchStringInFile(string strFileName, string strFind, bool IsMatchCase)
         {
             bool result = false;
+            StreamReader sr = null;
 
             //read file
             try
             {
                 Encoding encode = this.getFileCharacterSet(strFileName);
-                StreamReader sr = new StreamReader(strFileName, encode);
+                sr = new StreamReader(strFileName, encode);
                 string content = sr.ReadToEnd();
 
                 if (IsMatchCase)
@@ -911,7 +913,11 @@ namespace alvoDor
                 sr.Close();
                 sr.Dispose();
             }
-            catch { }
+            catch
+            {
+                // A read error leaves no reader open.
+                if (sr != null) { sr.Close(); }
+            }
 
             return result;
         }
@@ -924,12 +930,16 @@ namespace alvoDor
             // backup or writing, 4 skipped by the authorization limit. An intermediate 1 marks
             // "found" until saving decides the final code.
             int result = 0;
+            StreamReader sr = null;
+            StreamWriter sw = null;
+            // The original bytes, put back if the new content can't be written.
+            byte[] bytOriginal = null;
 
             //read file
             try
             {
                 Encoding encode = this.getFileCharacterSet(strFileName);
-                StreamReader sr = new StreamReader(strFileName, encode);
+                sr = new StreamReader(strFileName, encode);
                 string content = sr.ReadToEnd();
 
 
@@ -994,12 +1004,13 @@ namespace alvoDor
                         }
 
                         //替换文件
+                        bytOriginal = File.ReadAllBytes(strFileName);
                         File.Delete(strFileName);
 
                         // The file was just deleted, so append mode creates a new file. It is
                         // written in the detected encoding, so a file read with a BOM encoding
                         // gets that preamble again.
-                        StreamWriter sw = new StreamWriter(strFileName, true, encode);
+                        sw = new StreamWriter(strFileName, true, encode);
                         if (IsMatchCase)
                         {
                             content = content.Replace(strFind, strReplace);
@@ -1020,6 +1031,11 @@ namespace alvoDor
             }
             catch
             {
+                // The streams are closed, and a file whose new content failed to be written gets
+                // its original bytes back.
+                if (sr != null) { sr.Close(); }
+                if (sw != null) { try { sw.Close(); } catch { } }
+                if (bytOriginal != null) { try { File.WriteAllBytes(strFileName, bytOriginal); } catch { } }
                 result = 3;
             }
 
@@ -1042,7 +1058,15 @@ namespace alvoDor
             DirectoryInfo di = new DirectoryInfo(strPath);
 
             //add all files in di
-            this.intTotalFilesCount = this.intTotalFilesCount + di.GetFiles().Length;
+            try
+            {
+                this.intTotalFilesCount = this.intTotalFilesCount + di.GetFiles().Length;
+            }
+            catch (UnauthorizedAccessException)
+            {
+                // A folder that may not be read is skipped, as _doProcess skips it.
+                return;
+            }
             // Progress controls may only be touched on the UI thread, so updates go through
             // Invoke.
             this.Invoke(new DelegateGetFilesCount(this._getFilesCount));
@@ -1083,7 +1107,16 @@ namespace alvoDor
 
             //if dir exists then
             DirectoryInfo di = new DirectoryInfo(strPath);
-            FileInfo[] subFis = di.GetFiles();
+            FileInfo[] subFis;
+            try
+            {
+                subFis = di.GetFiles();
+            }
+            catch (UnauthorizedAccessException)
+            {
+                // A folder that may not be read is skipped; the run goes on with the others.
+                return;
+            }
             foreach (FileInfo subFi in subFis)
             {
                 // The match is exact and case-folded on both sides. A file with no extension

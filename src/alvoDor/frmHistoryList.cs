@@ -94,11 +94,11 @@ namespace alvoDor
                 reader.Close();
                 reader.Dispose();
 
-                // Every occurrence of the text is removed, so an entry that is a substring of
-                // another entry also cuts that text out of the other entry.
-                strContent = strContent.Replace(m_strContextMenuData, "");
-                // Collapses the double separator that a removed middle entry leaves behind. A
-                // removed first or last entry still leaves one separator at the edge.
+                // Only the whole entry is removed: the text between two separators, with one
+                // added at each edge, so an entry that is a substring of another leaves that one
+                // alone. The separator left at an edge is skipped by SplitString.
+                strContent = (m_strContentSeparator + strContent + m_strContentSeparator).Replace(m_strContentSeparator + m_strContextMenuData + m_strContentSeparator, m_strContentSeparator);
+                // Collapses a double separator, should the file hold one.
                 strContent = strContent.Replace(m_strContentSeparator + m_strContentSeparator, m_strContentSeparator);
 
                 if (File.Exists(m_strContentFileName))
@@ -220,6 +220,14 @@ namespace alvoDor
         /// </summary>
         private void LoadConfigFile()
         {
+            // The old labels and lines are disposed, with the labels' own fonts.
+            while (pnlMainContainer.Controls.Count > 0)
+            {
+                Control objOld = pnlMainContainer.Controls[0];
+                Font fntOld = objOld is CyveZo.wfWinCtrl.wfHoverLabel ? objOld.Font : null;
+                objOld.Dispose();
+                if (fntOld != null) { fntOld.Dispose(); }
+            }
             pnlMainContainer.Controls.Clear();
             m_intMainContainerWidth = 0;
             m_intMainContainerHeight = 0;
@@ -298,12 +306,20 @@ namespace alvoDor
 
         private void frmHistoryList_SizeChanged(object sender, EventArgs e)
         {
+            int intOldTop = vsbScrollBar.Value;
+            int intOldLeft = hsbScrollBar.Value;
             vsbScrollBar.Minimum = 0;
             // The vertical range is the content height beyond the visible panel plus 3 pixels, and
             // never below 0.
             vsbScrollBar.Maximum = (int)Math.Max(0, (m_intMainContainerHeight - this.pnlMainContainer.Height + 3));
             hsbScrollBar.Minimum = 0;
             hsbScrollBar.Maximum = Math.Max(0, (m_intMainContainerWidth - this.pnlMainContainer.Width));
+            // A smaller range lowers the values; the items move back by as much.
+            foreach (Control objItem in pnlMainContainer.Controls)
+            {
+                objItem.Top += intOldTop - vsbScrollBar.Value;
+                objItem.Left += intOldLeft - hsbScrollBar.Value;
+            }
         }
 
         private void frmHistoryList_KeyDown(object sender, KeyEventArgs e)

@@ -704,38 +704,37 @@ namespace alvoDor
                 FileStream input = new FileStream(p_strFileName, FileMode.Open, FileAccess.Read);
                 BinaryReader reader = new BinaryReader(input, Encoding.ASCII);
                 byte[] buffer = reader.ReadBytes(4);
-                // A file of one to three bytes makes the indexing below throw. The catch then
-                // returns GBK.
+                // A file of one to three bytes is tested only against the marks it can hold.
                 if ((buffer != null) && (buffer.Length > 0))
                 {
                     // UTF-32 LE (FF FE 00 00) must be tested before UTF-16 LE (FF FE), because the
                     // shorter mark is a prefix of the longer one.
-                    if ((buffer[0] == 0) && (buffer[1] == 0) && (buffer[2] == 0xfe) && (buffer[3] == 0xff))
+                    if ((buffer.Length == 4) && (buffer[0] == 0) && (buffer[1] == 0) && (buffer[2] == 0xfe) && (buffer[3] == 0xff))
                     {
                         encoding = new UTF32Encoding(true, true);
                         flag = true;
                     }
-                    else if ((buffer[0] == 0xff) && (buffer[1] == 0xfe) && (buffer[2] == 0) && (buffer[3] == 0))
+                    else if ((buffer.Length == 4) && (buffer[0] == 0xff) && (buffer[1] == 0xfe) && (buffer[2] == 0) && (buffer[3] == 0))
                     {
                         encoding = new UTF32Encoding(false, true);
                         flag = true;
                     }
-                    else if (((buffer[0] == 0xef) && (buffer[1] == 0xbb)) && (buffer[2] == 0xbf))
+                    else if ((buffer.Length >= 3) && ((buffer[0] == 0xef) && (buffer[1] == 0xbb)) && (buffer[2] == 0xbf))
                     {
                         encoding = new UTF8Encoding(true);
                         flag = true;
                     }
-                    else if (((buffer[0] == 0x2b) && (buffer[1] == 0x2f)) && (buffer[2] == 0x76))
+                    else if ((buffer.Length >= 3) && ((buffer[0] == 0x2b) && (buffer[1] == 0x2f)) && (buffer[2] == 0x76))
                     {
                         encoding = new UTF7Encoding();
                         flag = true;
                     }
-                    else if ((buffer[0] == 0xfe) && (buffer[1] == 0xff))
+                    else if ((buffer.Length >= 2) && (buffer[0] == 0xfe) && (buffer[1] == 0xff))
                     {
                         encoding = new UnicodeEncoding(true, true);
                         flag = true;
                     }
-                    else if ((buffer[0] == 0xff) && (buffer[1] == 0xfe))
+                    else if ((buffer.Length >= 2) && (buffer[0] == 0xff) && (buffer[1] == 0xfe))
                     {
                         encoding = new UnicodeEncoding(false, true);
                         flag = true;
@@ -890,13 +889,15 @@ namespace alvoDor
         }
 
         /// <summary>
-        /// Both worker threads call this when they finish. Only the call made after both flags are
-        /// set closes the logs and the ZIP and shows the summary.
+        /// Both worker threads call this when they finish. Only the first call that finds both flags
+        /// set closes the logs and the ZIP and shows the summary; it clears one flag, because both
+        /// threads may set their flags before either call runs.
         /// </summary>
         private void ShowCompleted()
         {
             if (this.isCountDone && this.isProcessDone)
             {
+                this.isProcessDone = false;
                 this.stopwatch.Stop();
                 this.txtCurrentPath.Text = this.txtPath.Text;
                 this.pgrProgress.Value = this.pgrProgress.Maximum;
@@ -963,10 +964,11 @@ namespace alvoDor
         private bool FindInFile(string p_strFileName, string p_strFind, bool p_IsMatchCase)
         {
             bool flag = false;
+            StreamReader reader = null;
             try
             {
                 Encoding encoding = this.DetectEncoding(p_strFileName);
-                StreamReader reader = new StreamReader(p_strFileName, encoding);
+                reader = new StreamReader(p_strFileName, encoding);
                 string text = reader.ReadToEnd();
                 if (p_IsMatchCase)
                 {
@@ -984,6 +986,11 @@ namespace alvoDor
             }
             catch
             {
+                // A read error leaves no reader open.
+                if (reader != null)
+                {
+                    reader.Close();
+                }
             }
             return flag;
         }
@@ -996,10 +1003,14 @@ namespace alvoDor
         private int ReplaceInFile(string p_strFileName, int p_intOperate, string p_strFind, string p_strReplace, bool p_IsMatchCase)
         {
             int result = 0;
+            StreamReader reader = null;
+            StreamWriter writer = null;
+            // The original bytes, put back if the new content can't be written.
+            byte[] original = null;
             try
             {
                 Encoding encoding = this.DetectEncoding(p_strFileName);
-                StreamReader reader = new StreamReader(p_strFileName, encoding);
+                reader = new StreamReader(p_strFileName, encoding);
                 string text = reader.ReadToEnd();
                 if (p_IsMatchCase)
                 {
@@ -1057,8 +1068,9 @@ namespace alvoDor
                         // The file is deleted first, so the append-mode writer below starts a new
                         // file. It is written with the detected encoding, so a UTF-8 file that had
                         // a BOM gets one again.
+                        original = File.ReadAllBytes(p_strFileName);
                         File.Delete(p_strFileName);
-                        StreamWriter writer = new StreamWriter(p_strFileName, true, encoding);
+                        writer = new StreamWriter(p_strFileName, true, encoding);
                         if (p_IsMatchCase)
                         {
                             text = text.Replace(p_strFind, p_strReplace);
@@ -1077,6 +1089,32 @@ namespace alvoDor
             }
             catch
             {
+                // The streams are closed, and a file whose new content failed to be written gets
+                // its original bytes back.
+                if (reader != null)
+                {
+                    reader.Close();
+                }
+                if (writer != null)
+                {
+                    try
+                    {
+                        writer.Close();
+                    }
+                    catch
+                    {
+                    }
+                }
+                if (original != null)
+                {
+                    try
+                    {
+                        File.WriteAllBytes(p_strFileName, original);
+                    }
+                    catch
+                    {
+                    }
+                }
                 result = 3;
             }
             return result;
@@ -1097,7 +1135,15 @@ namespace alvoDor
             DirectoryInfo info = new DirectoryInfo(p_strPath);
             // Counts every file, not only those with the chosen extensions. The bar therefore
             // tracks all files visited, which matches processedFileCount.
-            this.totalFileCount += info.GetFiles().Length;
+            try
+            {
+                this.totalFileCount += info.GetFiles().Length;
+            }
+            catch (UnauthorizedAccessException)
+            {
+                // A folder that may not be read is skipped, as ProcessDirectory skips it.
+                return;
+            }
             base.Invoke(new ProgressMaximumDelegate(this.UpdateProgressMaximum));
             if (p_IsIncSubDir)
             {
@@ -1125,7 +1171,17 @@ namespace alvoDor
             // Split on ';' gives the extensions to match. Only an exact, lower-case match counts.
             string[] strArray = p_strExtList.ToLower().Split(new char[] { ';' });
             DirectoryInfo info = new DirectoryInfo(p_strPath);
-            foreach (FileInfo info2 in info.GetFiles())
+            FileInfo[] files;
+            try
+            {
+                files = info.GetFiles();
+            }
+            catch (UnauthorizedAccessException)
+            {
+                // A folder that may not be read is skipped; the run goes on with the others.
+                return;
+            }
+            foreach (FileInfo info2 in files)
             {
                 if (this.ContainsExtension(strArray, info2.Extension.ToLower()))
                 {

@@ -102,17 +102,17 @@ namespace CyveZo.wfLibrary
             string strLine = "";
 
             #region 写入表头数据
-            // Every caption is wrapped in double quotes and the captions are joined with commas. A
-            // table with no columns produces no header line.
+            // Every caption is wrapped in double quotes, its own quotes doubled, and the captions
+            // are joined with commas. A table with no columns produces no header line.
             for (int i = 0; i < dataTable.Columns.Count; i++)
             {
                 if (i == 0)
                 {
-                    strLine = "\"" + dataTable.Columns[i].Caption + "\"";
+                    strLine = "\"" + dataTable.Columns[i].Caption.Replace("\"", "\"\"") + "\"";
                 }
                 else
                 {
-                    strLine = strLine + ",\"" + dataTable.Columns[i].Caption + "\"";
+                    strLine = strLine + ",\"" + dataTable.Columns[i].Caption.Replace("\"", "\"\"") + "\"";
                 }
             }
             // The length check skips the line only when there are no columns.
@@ -127,13 +127,13 @@ namespace CyveZo.wfLibrary
                 {
                     if (Col == 0)
                     {
-                        // Each value is quoted as its ToString() text. DBNull becomes "" between
-                        // the quotes.
-                        strLine = "\"" + dataTable.Rows[Row][Col].ToString() + "\"";
+                        // Each value is quoted as its ToString() text, its quotes doubled. DBNull
+                        // becomes "" between the quotes.
+                        strLine = "\"" + dataTable.Rows[Row][Col].ToString().Replace("\"", "\"\"") + "\"";
                     }
                     else
                     {
-                        strLine = strLine + ",\"" + dataTable.Rows[Row][Col].ToString() + "\"";
+                        strLine = strLine + ",\"" + dataTable.Rows[Row][Col].ToString().Replace("\"", "\"\"") + "\"";
                     }
                 }
                 if (strLine.Length > 0) { streamWriter.WriteLine(strLine); }
@@ -156,8 +156,8 @@ namespace CyveZo.wfLibrary
             WriteXLSHeader(fileStream);
 
             #region 写入表头数据
-            // The loop counters are shorts because the record fields are shorts. Row and column
-            // indices are written as 16-bit values.
+            // Row and column indices are written as 16-bit values. The column counters are shorts;
+            // the row counters are ints, so a table past 32767 rows does not wrap them.
             for (short i = 0; i < dataTable.Columns.Count; i++)
             {
                 WriteXLSLabel(fileStream, 0, i, dataTable.Columns[i].Caption);
@@ -178,7 +178,7 @@ namespace CyveZo.wfLibrary
                     dataTable.Columns[Col].DataType.ToString().Equals("System.Double") ||
                     dataTable.Columns[Col].DataType.ToString().Equals("System.Decimal"))
                 {
-                    for (short Row = 0; Row < dataTable.Rows.Count; Row++)
+                    for (int Row = 0; Row < dataTable.Rows.Count; Row++)
                     {
                         // A numeric value goes through its string form and back to double. DBNull
                         // gives an empty string and is skipped above.
@@ -194,7 +194,7 @@ namespace CyveZo.wfLibrary
                 }
                 else
                 {
-                    for (short Row = 0; Row < dataTable.Rows.Count; Row++)
+                    for (int Row = 0; Row < dataTable.Rows.Count; Row++)
                     {
                         WriteXLSLabel(fileStream, (short)(Row + 1), Col, dataTable.Rows[Row][Col].ToString());
                     }
@@ -231,7 +231,7 @@ namespace CyveZo.wfLibrary
             strLine = "<tr>";
             for (int i = 0; i < dataTable.Columns.Count; i++)
             {
-                strLine = strLine + "<td>" + dataTable.Columns[i].Caption + "</td>";
+                strLine = strLine + "<td>" + System.Web.HttpUtility.HtmlEncode(dataTable.Columns[i].Caption) + "</td>";
             }
             strLine = strLine + "</tr>";
             // This line always has at least "<tr></tr>", so the check never skips it.
@@ -247,7 +247,7 @@ namespace CyveZo.wfLibrary
                 strLine = "<tr>";
                 for (int Col = 0; Col < dataTable.Columns.Count; Col++)
                 {
-                    strLine = strLine + "<td>" + dataTable.Rows[Row][Col].ToString() + "</td>";
+                    strLine = strLine + "<td>" + System.Web.HttpUtility.HtmlEncode(dataTable.Rows[Row][Col].ToString()) + "</td>";
                 }
                 strLine = strLine + "</tr>";
                 if (strLine.Length > 0) { streamWriter.WriteLine(strLine); }
@@ -280,9 +280,9 @@ namespace CyveZo.wfLibrary
                 streamWriter.WriteLine("  <dt>");
                 for (int Col = 0; Col < dataTable.Columns.Count; Col++)
                 {
-                    // Values are written as their ToString() text between the opening and closing
-                    // tags.
-                    streamWriter.WriteLine("    <" + dataTable.Columns[Col].Caption + ">" + dataTable.Rows[Row][Col].ToString() + "</" + dataTable.Columns[Col].Caption + ">");
+                    // Values are written as their ToString() text, with &, <, >, " and ' escaped,
+                    // between the opening and closing tags.
+                    streamWriter.WriteLine("    <" + dataTable.Columns[Col].Caption + ">" + System.Security.SecurityElement.Escape(dataTable.Rows[Row][Col].ToString()) + "</" + dataTable.Columns[Col].Caption + ">");
                 }
                 streamWriter.WriteLine("  </dt>");
             }
@@ -344,11 +344,11 @@ namespace CyveZo.wfLibrary
             {
                 if (i == 0)
                 {
-                    strLine = "\"" + dataGridView.Columns[i].HeaderText + "\"";
+                    strLine = "\"" + dataGridView.Columns[i].HeaderText.Replace("\"", "\"\"") + "\"";
                 }
                 else
                 {
-                    strLine = strLine + ",\"" + dataGridView.Columns[i].HeaderText + "\"";
+                    strLine = strLine + ",\"" + dataGridView.Columns[i].HeaderText.Replace("\"", "\"\"") + "\"";
                 }
             }
             if (strLine.Length > 0) { streamWriter.WriteLine(strLine); }
@@ -368,11 +368,11 @@ namespace CyveZo.wfLibrary
                         {
                             // Grid exports use FormattedValue, the text as displayed, rather than
                             // the underlying cell value.
-                            strLine = "\"" + dataGridView.Rows[Row].Cells[Col].FormattedValue.ToString() + "\"";
+                            strLine = "\"" + dataGridView.Rows[Row].Cells[Col].FormattedValue.ToString().Replace("\"", "\"\"") + "\"";
                         }
                         else
                         {
-                            strLine = strLine + ",\"" + dataGridView.Rows[Row].Cells[Col].FormattedValue.ToString() + "\"";
+                            strLine = strLine + ",\"" + dataGridView.Rows[Row].Cells[Col].FormattedValue.ToString().Replace("\"", "\"\"") + "\"";
                         }
                     }
                 }
@@ -418,7 +418,7 @@ namespace CyveZo.wfLibrary
                     dataGridView.Columns[Col].ValueType.ToString().Equals("System.Double") ||
                     dataGridView.Columns[Col].ValueType.ToString().Equals("System.Decimal"))
                 {
-                    for (short Row = 0; Row < dataGridView.Rows.Count; Row++)
+                    for (int Row = 0; Row < dataGridView.Rows.Count; Row++)
                     {
                         string strTemp = dataGridView.Rows[Row].Cells[Col].FormattedValue.ToString().Trim();
                         if (strTemp.Length > 0)
@@ -431,7 +431,7 @@ namespace CyveZo.wfLibrary
                 {
                     // This branch writes every grid row, including the new-row placeholder when
                     // the grid shows one.
-                    for (short Row = 0; Row < dataGridView.Rows.Count; Row++)
+                    for (int Row = 0; Row < dataGridView.Rows.Count; Row++)
                     {
                         WriteXLSLabel(fileStream, (short)(Row + 1), Col, dataGridView.Rows[Row].Cells[Col].FormattedValue.ToString());
                     }
@@ -464,7 +464,7 @@ namespace CyveZo.wfLibrary
             strLine = "<tr>";
             for (int Col = 0; Col < dataGridView.Columns.Count; Col++)
             {
-                strLine = strLine + "<td>" + dataGridView.Columns[Col].HeaderText + "</td>";
+                strLine = strLine + "<td>" + System.Web.HttpUtility.HtmlEncode(dataGridView.Columns[Col].HeaderText) + "</td>";
             }
             strLine = strLine + "</tr>";
             if (strLine.Length > 0) { streamWriter.WriteLine(strLine); }
@@ -480,7 +480,7 @@ namespace CyveZo.wfLibrary
                     strLine = "<tr>";
                     for (int Col = 0; Col < dataGridView.Columns.Count; Col++)
                     {
-                        strLine = strLine + "<td>" + dataGridView.Rows[Row].Cells[Col].FormattedValue.ToString() + "</td>";
+                        strLine = strLine + "<td>" + System.Web.HttpUtility.HtmlEncode(dataGridView.Rows[Row].Cells[Col].FormattedValue.ToString()) + "</td>";
                     }
                     strLine = strLine + "</tr>";
                 }
@@ -516,7 +516,7 @@ namespace CyveZo.wfLibrary
                     {
                         // Element names come from HeaderText, so they follow the same naming rule
                         // as the table version's captions.
-                        streamWriter.WriteLine("    <" + dataGridView.Columns[Col].HeaderText + ">" + dataGridView.Rows[Row].Cells[Col].FormattedValue.ToString() + "</" + dataGridView.Columns[Col].HeaderText + ">");
+                        streamWriter.WriteLine("    <" + dataGridView.Columns[Col].HeaderText + ">" + System.Security.SecurityElement.Escape(dataGridView.Rows[Row].Cells[Col].FormattedValue.ToString()) + "</" + dataGridView.Columns[Col].HeaderText + ">");
                     }
                     streamWriter.WriteLine("  </dt>");
                 }

@@ -51,7 +51,7 @@ namespace CyveZo.wfLibrary
                     this.Clear();
                     // Peek returns -1 at end of stream, which ends the loop; each line is added
                     // without its line break.
-                    while (srStream.Peek() > 0)
+                    while (srStream.Peek() >= 0)
                         this.Add(srStream.ReadLine());
                 }
                 catch { }
