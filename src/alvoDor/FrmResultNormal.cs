@@ -975,13 +975,14 @@ namespace alvoDor
                         // the file.
                         File.SetAttributes(strFileName, FileAttributes.Normal);
 
+                        // One read of the original bytes serves the backup and, after the delete,
+                        // the restore on a failed write.
+                        byte[] bytes = File.ReadAllBytes(strFileName);
+
                         //backup to zip file
                         if (IsBackupZip)
                         {
                             FileInfo FileInfoObj = new FileInfo(strFileName);
-                            FileStream FileStreamObj = FileInfoObj.OpenRead();
-                            byte[] bytes = new byte[FileStreamObj.Length];
-                            FileStreamObj.Read(bytes, 0, bytes.Length);
 
                             // The entry name is the full path with the root folder removed, so the
                             // zip keeps the subfolder layout. For example, root "D:\site\" and
@@ -990,9 +991,7 @@ namespace alvoDor
                             ZipEntry entry = new ZipEntry(fileName);
 
                             entry.DateTime = DateTime.Now;
-                            entry.Size = FileStreamObj.Length;
-                            FileStreamObj.Close();
-                            FileStreamObj.Dispose();
+                            entry.Size = bytes.Length;
                             // The shared Crc32 is reset per entry, because Update accumulates
                             // across calls.
                             this.crc32.Reset();
@@ -1004,7 +1003,7 @@ namespace alvoDor
                         }
 
                         //替换文件
-                        bytOriginal = File.ReadAllBytes(strFileName);
+                        bytOriginal = bytes;
                         File.Delete(strFileName);
 
                         // The file was just deleted, so append mode creates a new file. It is

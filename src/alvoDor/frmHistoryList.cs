@@ -228,7 +228,6 @@ namespace alvoDor
                 objOld.Dispose();
                 if (fntOld != null) { fntOld.Dispose(); }
             }
-            pnlMainContainer.Controls.Clear();
             m_intMainContainerWidth = 0;
             m_intMainContainerHeight = 0;
             StreamReader reader = new StreamReader(m_strContentFileName, new UTF8Encoding(true));

@@ -1039,13 +1039,12 @@ namespace alvoDor
                         // below can succeed.
                         File.SetAttributes(p_strFileName, FileAttributes.Normal);
                         // The original bytes go into the archive before the file is deleted. If
-                        // the backup throws, the file is left untouched and the result is 3.
+                        // the backup throws, the file is left untouched and the result is 3. The
+                        // same bytes are put back if the write after the delete fails.
+                        byte[] buffer = File.ReadAllBytes(p_strFileName);
                         if (this.isBackupZip)
                         {
                             FileInfo info2 = new FileInfo(p_strFileName);
-                            FileStream stream2 = info2.OpenRead();
-                            byte[] buffer = new byte[stream2.Length];
-                            stream2.Read(buffer, 0, buffer.Length);
                             // The entry name is the full path with the root folder text removed,
                             // so the archive keeps the folder layout below the root. Like the
                             // backup name, this depends on the root path ending with a directory
@@ -1053,10 +1052,8 @@ namespace alvoDor
                             string name = info2.FullName.Replace(this.path, "");
                             ICSharpCode.SharpZipLib.Zip.ZipEntry entry2 = new ICSharpCode.SharpZipLib.Zip.ZipEntry(name) {
                                 DateTime = DateTime.Now,
-                                Size = stream2.Length
+                                Size = buffer.Length
                             };
-                            stream2.Close();
-                            stream2.Dispose();
                             // The shared CRC object is reset for each entry. The entry's CRC and
                             // size are set from the whole file buffer before PutNextEntry.
                             this.crc.Reset();
@@ -1065,10 +1062,10 @@ namespace alvoDor
                             this.zipOutputStream.PutNextEntry(entry2);
                             this.zipOutputStream.Write(buffer, 0, buffer.Length);
                         }
+                        original = buffer;
                         // The file is deleted first, so the append-mode writer below starts a new
                         // file. It is written with the detected encoding, so a UTF-8 file that had
                         // a BOM gets one again.
-                        original = File.ReadAllBytes(p_strFileName);
                         File.Delete(p_strFileName);
                         writer = new StreamWriter(p_strFileName, true, encoding);
                         if (p_IsMatchCase)
