@@ -209,9 +209,7 @@ namespace alvoDor
             this.txtBackupZipFile.ReadOnly = true;
             this.txtBackupZipFile.Size = new Size(500, 0x17);
             this.txtBackupZipFile.TabIndex = 9;
-            ToolStripItemCollection items = this.cmsBackupZipFile.Items;
-            ToolStripItem[] toolStripItems = new ToolStripItem[] { this.tmiCopyZipFileName, this.toolStripSeparator2, this.tmiOpenZipFile, this.tmiOpenZipFileFolder };
-            items.AddRange(toolStripItems);
+            this.cmsBackupZipFile.Items.AddRange(new ToolStripItem[] { this.tmiCopyZipFileName, this.toolStripSeparator2, this.tmiOpenZipFile, this.tmiOpenZipFileFolder });
             this.cmsBackupZipFile.Name = "cmsBackupZipFile";
             this.cmsBackupZipFile.Size = new Size(0xd0, 0x4c);
             this.tmiCopyZipFileName.Image = Resources.Copy;
@@ -316,9 +314,7 @@ namespace alvoDor
             this.lblLogsFailure.Size = new Size(0x4d, 14);
             this.lblLogsFailure.TabIndex = 12;
             this.lblLogsFailure.Text = "失败日志：";
-            ToolStripItemCollection items2 = this.cmsLogsSuccessFile.Items;
-            ToolStripItem[] itemArray2 = new ToolStripItem[] { this.tmiCopyLogsSuccessFileName, this.toolStripSeparator3, this.tmiOpenLogsSuccessFile, this.tmiOpenLogsSuccessFileFolder };
-            items2.AddRange(itemArray2);
+            this.cmsLogsSuccessFile.Items.AddRange(new ToolStripItem[] { this.tmiCopyLogsSuccessFileName, this.toolStripSeparator3, this.tmiOpenLogsSuccessFile, this.tmiOpenLogsSuccessFileFolder });
             this.cmsLogsSuccessFile.Name = "cmsBackupZipFile";
             this.cmsLogsSuccessFile.Size = new Size(0xd6, 0x4c);
             this.tmiCopyLogsSuccessFileName.Image = Resources.Copy;
@@ -341,9 +337,7 @@ namespace alvoDor
             this.tmiOpenLogsSuccessFileFolder.Size = new Size(0xd5, 0x16);
             this.tmiOpenLogsSuccessFileFolder.Text = "打开日志文件所在目录(&D)";
             this.tmiOpenLogsSuccessFileFolder.Click += new EventHandler(this.tmiOpenLogsSuccessFileFolder_Click);
-            ToolStripItemCollection items3 = this.cmsLogsFailureFile.Items;
-            ToolStripItem[] itemArray3 = new ToolStripItem[] { this.tmiCopyLogsFailureFileName, this.toolStripSeparator4, this.tmiOpenLogsFailureFile, this.tmiOpenLogsFailureFileFolder };
-            items3.AddRange(itemArray3);
+            this.cmsLogsFailureFile.Items.AddRange(new ToolStripItem[] { this.tmiCopyLogsFailureFileName, this.toolStripSeparator4, this.tmiOpenLogsFailureFile, this.tmiOpenLogsFailureFileFolder });
             this.cmsLogsFailureFile.Name = "cmsBackupZipFile";
             this.cmsLogsFailureFile.Size = new Size(0xd6, 0x62);
             this.tmiCopyLogsFailureFileName.Image = Resources.Copy;
@@ -417,19 +411,19 @@ namespace alvoDor
             this.isMatchCase = p_IsMatchCase;
             this.isIncSubDir = p_IsIncSubDir;
             this.isBackupZip = p_IsBackupZip;
-            CyveZo.wfLibrary.wfString str = new CyveZo.wfLibrary.wfString();
+            CyveZo.wfLibrary.wfString clsString = new CyveZo.wfLibrary.wfString();
             if (this.fileLogs == "1")
             {
-                // Log names combine the start time and a random suffix, for example "2_成功.txt" and
-                // "_失败.txt" next to a shared prefix under the logs folder. The writers exist only
-                // when fileLogs is "1".
-                string str2 = Path.Combine(Application.StartupPath, "logs", DateTime.Now.ToString("yyyy_MM_dd_HHmmss") + "_" + str.GetRandomString(8));
-                string str3 = str2 + "_成功.txt";
-                string str4 = str2 + "_失败.txt";
-                this.txtLogsSuccessFile.Text = str3;
-                this.txtLogsFailureFile.Text = str4;
-                this.successLogWriter = new StreamWriter(str3, true, Encoding.UTF8);
-                this.failureLogWriter = new StreamWriter(str4, true, Encoding.UTF8);
+                // Both log names share one prefix of the start time and a random suffix under the
+                // logs folder, and end in "_成功.txt" and "_失败.txt". The writers exist only when
+                // fileLogs is "1".
+                string logPrefix = Path.Combine(Application.StartupPath, "logs", DateTime.Now.ToString("yyyy_MM_dd_HHmmss") + "_" + clsString.GetRandomString(8));
+                string logsSuccessFile = logPrefix + "_成功.txt";
+                string logsFailureFile = logPrefix + "_失败.txt";
+                this.txtLogsSuccessFile.Text = logsSuccessFile;
+                this.txtLogsFailureFile.Text = logsFailureFile;
+                this.successLogWriter = new StreamWriter(logsSuccessFile, true, Encoding.UTF8);
+                this.failureLogWriter = new StreamWriter(logsFailureFile, true, Encoding.UTF8);
             }
             // A backup archive is created only for replace (operate 1) with backup enabled. For
             // find, zipOutputStream stays null.
@@ -437,12 +431,12 @@ namespace alvoDor
             {
                 // The root path is joined by plain concatenation, so it is expected to end with a
                 // directory separator.
-                this.backupZipFile = this.path + "alvoDor_Backup_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + "_" + str.GetRandomString(8).ToLower() + ".zip";
+                this.backupZipFile = this.path + "alvoDor_Backup_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + "_" + clsString.GetRandomString(8).ToLower() + ".zip";
                 // A new random name is generated until no file of that name exists, so an older
                 // archive is never overwritten.
                 while (File.Exists(this.backupZipFile))
                 {
-                    this.backupZipFile = this.path + "alvoDor_Backup_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + "_" + str.GetRandomString(8).ToLower() + ".zip";
+                    this.backupZipFile = this.path + "alvoDor_Backup_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + "_" + clsString.GetRandomString(8).ToLower() + ".zip";
                 }
                 this.txtBackupZipFile.Text = this.backupZipFile;
                 this.crc = new ICSharpCode.SharpZipLib.Checksum.Crc32();
@@ -463,21 +457,21 @@ namespace alvoDor
 
         private void frmResultSuper_FormClosing(object sender, FormClosingEventArgs e)
         {
-            string text = "";
+            string message = "";
             if (this.operate == 1)
             {
-                text = "替换任务正在运行，是否终止任务，并关闭窗口？";
+                message = "替换任务正在运行，是否终止任务，并关闭窗口？";
             }
             else
             {
-                text = "查找任务正在运行，是否终止任务，并关闭窗口？";
+                message = "查找任务正在运行，是否终止任务，并关闭窗口？";
             }
             // Closing while a thread runs asks first. If the user answers Yes, the threads are
             // aborted and the logs and archive are closed here, because ShowCompleted will not
             // run. If the answer is No, the close is cancelled.
             if (this.countThread.IsAlive || this.processThread.IsAlive)
             {
-                if (MessageBox.Show(text, "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
+                if (MessageBox.Show(message, "提示", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.Yes)
                 {
                     if (this.countThread.IsAlive)
                     {
@@ -536,107 +530,104 @@ namespace alvoDor
 
         private void frmResultSuper_Resize(object sender, EventArgs e)
         {
-            // The text boxes and the progress bar keep a fixed 135-pixel margin (0x87) from the
-            // form width.
-            this.txtOperate.Width = base.Width - 0x87;
-            this.txtPath.Width = base.Width - 0x87;
-            this.txtCurrentPath.Width = base.Width - 0x87;
-            this.pgrProgress.Width = base.Width - 0x87;
-            this.txtBackupZipFile.Width = base.Width - 0x87;
-            this.txtLogsSuccessFile.Width = base.Width - 0x87;
-            this.txtLogsFailureFile.Width = base.Width - 0x87;
+            // The text boxes and the progress bar keep a fixed 135-pixel margin from the form
+            // width.
+            this.txtOperate.Width = base.Width - 135;
+            this.txtPath.Width = base.Width - 135;
+            this.txtCurrentPath.Width = base.Width - 135;
+            this.pgrProgress.Width = base.Width - 135;
+            this.txtBackupZipFile.Width = base.Width - 135;
+            this.txtLogsSuccessFile.Width = base.Width - 135;
+            this.txtLogsFailureFile.Width = base.Width - 135;
         }
 
         private void tmiCopyLogsFailureFileName_Click(object sender, EventArgs e)
         {
-            string text = this.txtLogsFailureFile.Text;
             // Copies the path to the clipboard, keeps it after exit, and retries once with a 1 ms
             // delay.
-            Clipboard.SetDataObject(text, true, 1, 1);
+            Clipboard.SetDataObject(this.txtLogsFailureFile.Text, true, 1, 1);
         }
 
         private void tmiCopyLogsSuccessFileName_Click(object sender, EventArgs e)
         {
-            string text = this.txtLogsSuccessFile.Text;
-            Clipboard.SetDataObject(text, true, 1, 1);
+            Clipboard.SetDataObject(this.txtLogsSuccessFile.Text, true, 1, 1);
         }
 
         private void tmiCopyZipFileName_Click(object sender, EventArgs e)
         {
-            string text = this.txtBackupZipFile.Text;
-            Clipboard.SetDataObject(text, true, 1, 1);
+            Clipboard.SetDataObject(this.txtBackupZipFile.Text, true, 1, 1);
         }
 
         private void tmiOpenLogsFailureFile_Click(object sender, EventArgs e)
         {
-            string str = this.txtLogsFailureFile.Text;
+            string fileName = this.txtLogsFailureFile.Text;
             // Every open action checks that the file exists first. After an empty backup is
             // deleted, its box is blank and nothing opens.
-            if (File.Exists(str))
+            if (File.Exists(fileName))
             {
                 // The setting "0" opens the log with the default application for .txt files. Any
                 // other value opens it in Notepad.
                 if (this.openWithDefaultApplication == "0")
                 {
-                    Process.Start(str, "");
+                    Process.Start(fileName, "");
                 }
                 else
                 {
-                    Process.Start("notepad.exe", str);
+                    Process.Start("notepad.exe", fileName);
                 }
             }
         }
 
         private void tmiOpenLogsFailureFileFolder_Click(object sender, EventArgs e)
         {
-            string text = this.txtLogsFailureFile.Text;
-            if (File.Exists(text))
+            string fileName = this.txtLogsFailureFile.Text;
+            if (File.Exists(fileName))
             {
                 // The "/select," argument opens Explorer on the folder with the file selected.
-                Process.Start("explorer.exe", "/select," + text);
+                Process.Start("explorer.exe", "/select," + fileName);
             }
         }
 
         private void tmiOpenLogsSuccessFile_Click(object sender, EventArgs e)
         {
-            string str = this.txtLogsSuccessFile.Text;
-            if (File.Exists(str))
+            string fileName = this.txtLogsSuccessFile.Text;
+            if (File.Exists(fileName))
             {
                 if (this.openWithDefaultApplication == "0")
                 {
-                    Process.Start(str, "");
+                    Process.Start(fileName, "");
                 }
                 else
                 {
-                    Process.Start("notepad.exe", str);
+                    Process.Start("notepad.exe", fileName);
                 }
             }
         }
 
         private void tmiOpenLogsSuccessFileFolder_Click(object sender, EventArgs e)
         {
-            string text = this.txtLogsSuccessFile.Text;
-            if (File.Exists(text))
+            string fileName = this.txtLogsSuccessFile.Text;
+            if (File.Exists(fileName))
             {
-                Process.Start("explorer.exe", "/select," + text);
+                Process.Start("explorer.exe", "/select," + fileName);
             }
         }
 
         private void tmiOpenZipFile_Click(object sender, EventArgs e)
         {
-            string str = this.txtBackupZipFile.Text;
-            if (File.Exists(str))
+            string fileName = this.txtBackupZipFile.Text;
+            if (File.Exists(fileName))
             {
-                Process.Start(str, "");
+                Process.Start(fileName, "");
             }
         }
 
         private void tmiOpenZipFileFolder_Click(object sender, EventArgs e)
         {
-            string text = this.txtBackupZipFile.Text;
-            if (File.Exists(text))
+            string fileName = this.txtBackupZipFile.Text;
+            if (File.Exists(fileName))
             {
-                Process.Start("explorer.exe", "/select," + text);
+                Process.Start("explorer.exe", "/select," + fileName);
             }
         }
 
@@ -644,20 +635,20 @@ namespace alvoDor
 
         public void _doProcessNow()
         {
-            string str = "";
+            string operateText = "";
             if (this.operate == 1)
             {
-                str = "文件：[" + this.extList + "]，替换内容：[" + this.find + "] ==> [" + this.replace + "]";
+                operateText = "文件：[" + this.extList + "]，替换内容：[" + this.find + "] ==> [" + this.replace + "]";
             }
             else
             {
-                str = "文件：[" + this.extList + "]，查找内容：[" + this.find + "]";
+                operateText = "文件：[" + this.extList + "]，查找内容：[" + this.find + "]";
             }
             if (this.isMatchCase)
             {
-                str = str + "，区分大小写";
+                operateText = operateText + "，区分大小写";
             }
-            this.txtOperate.Text = str;
+            this.txtOperate.Text = operateText;
             this.txtPath.Text = this.path;
             this.txtCurrentPath.Text = "";
             this.pgrProgress.Maximum = 100;
@@ -700,7 +691,7 @@ namespace alvoDor
             Encoding encoding = Encoding.GetEncoding("GBK");
             try
             {
-                bool flag = false;
+                bool hasBom = false;
                 FileStream input = new FileStream(p_strFileName, FileMode.Open, FileAccess.Read);
                 BinaryReader reader = new BinaryReader(input, Encoding.ASCII);
                 byte[] buffer = reader.ReadBytes(4);
@@ -712,68 +703,68 @@ namespace alvoDor
                     if ((buffer.Length == 4) && (buffer[0] == 0) && (buffer[1] == 0) && (buffer[2] == 0xfe) && (buffer[3] == 0xff))
                     {
                         encoding = new UTF32Encoding(true, true);
-                        flag = true;
+                        hasBom = true;
                     }
                     else if ((buffer.Length == 4) && (buffer[0] == 0xff) && (buffer[1] == 0xfe) && (buffer[2] == 0) && (buffer[3] == 0))
                     {
                         encoding = new UTF32Encoding(false, true);
-                        flag = true;
+                        hasBom = true;
                     }
                     else if ((buffer.Length >= 3) && ((buffer[0] == 0xef) && (buffer[1] == 0xbb)) && (buffer[2] == 0xbf))
                     {
                         encoding = new UTF8Encoding(true);
-                        flag = true;
+                        hasBom = true;
                     }
                     else if ((buffer.Length >= 3) && ((buffer[0] == 0x2b) && (buffer[1] == 0x2f)) && (buffer[2] == 0x76))
                     {
                         encoding = new UTF7Encoding();
-                        flag = true;
+                        hasBom = true;
                     }
                     else if ((buffer.Length >= 2) && (buffer[0] == 0xfe) && (buffer[1] == 0xff))
                     {
                         encoding = new UnicodeEncoding(true, true);
-                        flag = true;
+                        hasBom = true;
                     }
                     else if ((buffer.Length >= 2) && (buffer[0] == 0xff) && (buffer[1] == 0xfe))
                     {
                         encoding = new UnicodeEncoding(false, true);
-                        flag = true;
+                        hasBom = true;
                     }
                 }
                 reader.Close();
                 input.Close();
                 input.Dispose();
-                if (!flag)
+                if (!hasBom)
                 {
-                    int num = 0;
-                    int num2 = 0;
-                    StreamReader reader2 = new StreamReader(p_strFileName, Encoding.GetEncoding("GBK"));
-                    string str = reader2.ReadToEnd();
-                    num = this.charTable._getChineseCharacterCount(str);
-                    reader2.Close();
-                    reader2.Dispose();
+                    int gbkCount = 0;
+                    int utf8Count = 0;
+                    StreamReader textReader = new StreamReader(p_strFileName, Encoding.GetEncoding("GBK"));
+                    string gbkText = textReader.ReadToEnd();
+                    gbkCount = this.charTable._getChineseCharacterCount(gbkText);
+                    textReader.Close();
+                    textReader.Dispose();
                     encoding = new UTF8Encoding(false);
-                    reader2 = new StreamReader(p_strFileName, encoding);
-                    string text2 = reader2.ReadToEnd();
-                    num2 = this.charTable._getChineseCharacterCount(text2);
-                    reader2.Close();
-                    reader2.Dispose();
+                    textReader = new StreamReader(p_strFileName, encoding);
+                    string utf8Text = textReader.ReadToEnd();
+                    utf8Count = this.charTable._getChineseCharacterCount(utf8Text);
+                    textReader.Close();
+                    textReader.Dispose();
                     // Example: if GBK decoding gives 10 Chinese characters and UTF-8 gives 3, the
                     // result is GBK. The reverse result is UTF-8.
-                    if (num > num2)
+                    if (gbkCount > utf8Count)
                     {
                         encoding = Encoding.GetEncoding("GBK");
                     }
-                    if (num < num2)
+                    if (gbkCount < utf8Count)
                     {
                         encoding = new UTF8Encoding(false);
                     }
-                    if (num == num2)
+                    if (gbkCount == utf8Count)
                     {
                         // With no Chinese characters either way, the result is GBK. On a non-zero
                         // tie, .PHP and .TPL files get UTF-8 and .TXT files get GBK. Any other
                         // extension keeps the UTF-8 set above.
-                        if ((num == 0) && (num2 == 0))
+                        if ((gbkCount == 0) && (utf8Count == 0))
                         {
                             encoding = Encoding.GetEncoding("GBK");
                         }
@@ -822,18 +813,18 @@ namespace alvoDor
 
         private bool ContainsExtension(string[] p_strExtensions, string p_strExtension)
         {
-            bool flag = false;
+            bool found = false;
             int index = 0;
             while (index < p_strExtensions.Length)
             {
                 if (p_strExtensions[index] == p_strExtension)
                 {
-                    flag = true;
+                    found = true;
                     break;
                 }
                 index++;
             }
-            return flag;
+            return found;
         }
 
         /// <summary>
@@ -903,7 +894,7 @@ namespace alvoDor
                 this.pgrProgress.Value = this.pgrProgress.Maximum;
                 // Elapsed milliseconds are shown as seconds with two decimals, for example 12345
                 // ms as "12.35".
-                string str = $"{Convert.ToDecimal(this.stopwatch.ElapsedMilliseconds) / 1000.00m:f2}";
+                string seconds = $"{Convert.ToDecimal(this.stopwatch.ElapsedMilliseconds) / 1000.00m:f2}";
                 if (this.fileLogs == "1")
                 {
                     try
@@ -936,7 +927,7 @@ namespace alvoDor
                         // An empty ZIP holds only the 22-byte end-of-central-directory record, so
                         // a 22-byte archive means no file was backed up and it is deleted rather
                         // than left behind.
-                        if (info.Length == 0x16L)
+                        if (info.Length == 22)
                         {
                             File.Delete(this.backupZipFile);
                             this.txtBackupZipFile.Text = "";
@@ -948,11 +939,11 @@ namespace alvoDor
                 }
                 if (this.operate == 1)
                 {
-                    MessageBox.Show("替换操作已完成，\r\n总共搜索文件" + this.totalFileCount.ToString() + "个，\r\n找到匹配文件" + this.matchedFileCount.ToString() + "个，\r\n成功替换文件" + this.replacedFileCount.ToString() + "个，\r\n替换失败文件" + this.failedFileCount.ToString() + "个，\r\n耗时" + str + "秒。", "提示-替换操作已完成", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show("替换操作已完成，\r\n总共搜索文件" + this.totalFileCount.ToString() + "个，\r\n找到匹配文件" + this.matchedFileCount.ToString() + "个，\r\n成功替换文件" + this.replacedFileCount.ToString() + "个，\r\n替换失败文件" + this.failedFileCount.ToString() + "个，\r\n耗时" + seconds + "秒。", "提示-替换操作已完成", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
                 if (this.operate == 2)
                 {
-                    MessageBox.Show("查找操作已完成，\r\n总共搜索文件" + this.totalFileCount.ToString() + "个，\r\n找到匹配文件" + this.matchedFileCount.ToString() + "个，\r\n耗时" + str + "秒。", "提示-查找操作已完成", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show("查找操作已完成，\r\n总共搜索文件" + this.totalFileCount.ToString() + "个，\r\n找到匹配文件" + this.matchedFileCount.ToString() + "个，\r\n耗时" + seconds + "秒。", "提示-查找操作已完成", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
         }
@@ -963,7 +954,7 @@ namespace alvoDor
         /// </summary>
         private bool FindInFile(string p_strFileName, string p_strFind, bool p_IsMatchCase)
         {
-            bool flag = false;
+            bool found = false;
             StreamReader reader = null;
             try
             {
@@ -974,12 +965,12 @@ namespace alvoDor
                 {
                     if (text.IndexOf(p_strFind, StringComparison.Ordinal) != -1)
                     {
-                        flag = true;
+                        found = true;
                     }
                 }
                 else if (text.IndexOf(p_strFind, StringComparison.OrdinalIgnoreCase) != -1)
                 {
-                    flag = true;
+                    found = true;
                 }
                 reader.Close();
                 reader.Dispose();
@@ -992,7 +983,7 @@ namespace alvoDor
                     reader.Close();
                 }
             }
-            return flag;
+            return found;
         }
 
         /// <summary>
@@ -1044,13 +1035,13 @@ namespace alvoDor
                         byte[] buffer = File.ReadAllBytes(p_strFileName);
                         if (this.isBackupZip)
                         {
-                            FileInfo info2 = new FileInfo(p_strFileName);
+                            FileInfo fileInfo = new FileInfo(p_strFileName);
                             // The entry name is the full path with the root folder text removed,
                             // so the archive keeps the folder layout below the root. Like the
                             // backup name, this depends on the root path ending with a directory
                             // separator.
-                            string name = info2.FullName.Replace(this.path, "");
-                            ICSharpCode.SharpZipLib.Zip.ZipEntry entry2 = new ICSharpCode.SharpZipLib.Zip.ZipEntry(name) {
+                            string name = fileInfo.FullName.Replace(this.path, "");
+                            ICSharpCode.SharpZipLib.Zip.ZipEntry entry = new ICSharpCode.SharpZipLib.Zip.ZipEntry(name) {
                                 DateTime = DateTime.Now,
                                 Size = buffer.Length
                             };
@@ -1058,8 +1049,8 @@ namespace alvoDor
                             // size are set from the whole file buffer before PutNextEntry.
                             this.crc.Reset();
                             this.crc.Update(buffer);
-                            entry2.Crc = this.crc.Value;
-                            this.zipOutputStream.PutNextEntry(entry2);
+                            entry.Crc = this.crc.Value;
+                            this.zipOutputStream.PutNextEntry(entry);
                             this.zipOutputStream.Write(buffer, 0, buffer.Length);
                         }
                         original = buffer;
@@ -1129,12 +1120,12 @@ namespace alvoDor
 
         private void CountFilesRecursive(string p_strPath, bool p_IsIncSubDir)
         {
-            DirectoryInfo info = new DirectoryInfo(p_strPath);
+            DirectoryInfo directory = new DirectoryInfo(p_strPath);
             // Counts every file, not only those with the chosen extensions. The bar therefore
             // tracks all files visited, which matches processedFileCount.
             try
             {
-                this.totalFileCount += info.GetFiles().Length;
+                this.totalFileCount += directory.GetFiles().Length;
             }
             catch (UnauthorizedAccessException)
             {
@@ -1144,9 +1135,9 @@ namespace alvoDor
             base.Invoke(new ProgressMaximumDelegate(this.UpdateProgressMaximum));
             if (p_IsIncSubDir)
             {
-                foreach (DirectoryInfo info2 in info.GetDirectories())
+                foreach (DirectoryInfo subDirectory in directory.GetDirectories())
                 {
-                    this.CountFilesRecursive(info2.FullName, p_IsIncSubDir);
+                    this.CountFilesRecursive(subDirectory.FullName, p_IsIncSubDir);
                 }
             }
         }
@@ -1166,25 +1157,25 @@ namespace alvoDor
         {
             base.Invoke(new PathDelegate(this.ShowCurrentPath), new object[] { p_strPath });
             // Split on ';' gives the extensions to match. Only an exact, lower-case match counts.
-            string[] strArray = p_strExtList.ToLower().Split(new char[] { ';' });
-            DirectoryInfo info = new DirectoryInfo(p_strPath);
+            string[] extensions = p_strExtList.ToLower().Split(new char[] { ';' });
+            DirectoryInfo directory = new DirectoryInfo(p_strPath);
             FileInfo[] files;
             try
             {
-                files = info.GetFiles();
+                files = directory.GetFiles();
             }
             catch (UnauthorizedAccessException)
             {
                 // A folder that may not be read is skipped; the run goes on with the others.
                 return;
             }
-            foreach (FileInfo info2 in files)
+            foreach (FileInfo file in files)
             {
-                if (this.ContainsExtension(strArray, info2.Extension.ToLower()))
+                if (this.ContainsExtension(extensions, file.Extension.ToLower()))
                 {
                     if (p_intOperate == 1)
                     {
-                        int result = this.ReplaceInFile(info2.FullName, p_intOperate, p_strFind, p_strReplace, p_IsMatchCase);
+                        int result = this.ReplaceInFile(file.FullName, p_intOperate, p_strFind, p_strReplace, p_IsMatchCase);
                         // Every non-zero result, including failures and capped files, counts as a
                         // matched file.
                         if (result != 0)
@@ -1196,23 +1187,23 @@ namespace alvoDor
                             this.replacedFileCount++;
                             // Log writes go through Invoke so they run on the UI thread, the same
                             // thread on which ShowCompleted closes the writers.
-                            base.Invoke(new LogDelegate(this.WriteLog), new object[] { info2.FullName, 2 });
+                            base.Invoke(new LogDelegate(this.WriteLog), new object[] { file.FullName, 2 });
                         }
                         if (result == 3)
                         {
                             this.failedFileCount++;
-                            base.Invoke(new LogDelegate(this.WriteLog), new object[] { info2.FullName, 3 });
+                            base.Invoke(new LogDelegate(this.WriteLog), new object[] { file.FullName, 3 });
                         }
                         if (result == 4)
                         {
                             this.failedFileCount++;
-                            base.Invoke(new LogDelegate(this.WriteLog), new object[] { info2.FullName, 4 });
+                            base.Invoke(new LogDelegate(this.WriteLog), new object[] { file.FullName, 4 });
                         }
                     }
-                    if ((p_intOperate == 2) && this.FindInFile(info2.FullName, p_strFind, p_IsMatchCase))
+                    if ((p_intOperate == 2) && this.FindInFile(file.FullName, p_strFind, p_IsMatchCase))
                     {
                         this.matchedFileCount++;
-                        base.Invoke(new LogDelegate(this.WriteLog), new object[] { info2.FullName, 2 });
+                        base.Invoke(new LogDelegate(this.WriteLog), new object[] { file.FullName, 2 });
                     }
                 }
                 // Incremented for every file in the folder, whether or not its extension matched.
@@ -1221,9 +1212,9 @@ namespace alvoDor
             }
             if (p_IsIncSubDir)
             {
-                foreach (DirectoryInfo info3 in info.GetDirectories())
+                foreach (DirectoryInfo subDirectory in directory.GetDirectories())
                 {
-                    this.ProcessDirectory(p_intOperate, info3.FullName, p_strExtList, p_strFind, p_strReplace, p_IsMatchCase, p_IsIncSubDir);
+                    this.ProcessDirectory(p_intOperate, subDirectory.FullName, p_strExtList, p_strFind, p_strReplace, p_IsMatchCase, p_IsIncSubDir);
                 }
             }
         }
