@@ -78,8 +78,8 @@ namespace alvoDor
                 return;
             }
 
-            CyveZo.wfWinCtrl.wfHoverLabel objLable = (CyveZo.wfWinCtrl.wfHoverLabel)sender;
-            g_strReturnItemText = objLable.Text;
+            CyveZo.wfWinCtrl.wfHoverLabel objLabel = (CyveZo.wfWinCtrl.wfHoverLabel)sender;
+            g_strReturnItemText = objLabel.Text;
             this.DialogResult = DialogResult.OK;
         }
 
@@ -108,11 +108,11 @@ namespace alvoDor
                     // text.
                     File.Delete(m_strContentFileName);
                 }
-                StreamWriter sw2 = new StreamWriter(m_strContentFileName, true, new UTF8Encoding(true));
-                sw2.Write(strContent);
-                sw2.Flush();
-                sw2.Close();
-                sw2.Dispose();
+                StreamWriter sw = new StreamWriter(m_strContentFileName, true, new UTF8Encoding(true));
+                sw.Write(strContent);
+                sw.Flush();
+                sw.Close();
+                sw.Dispose();
                 this.LoadConfigFile();
                 // Recomputes the scroll bar ranges from the new content size, because the form
                 // size itself has not changed.
@@ -260,7 +260,7 @@ namespace alvoDor
                 lblItem.Click += new EventHandler(lblItem_Click);
                 pnlMainContainer.Controls.Add(lblItem);
                 m_intMainContainerHeight += lblItem.Height;
-                m_intMainContainerWidth = (int)Math.Max(m_intMainContainerWidth, lblItem.Width);
+                m_intMainContainerWidth = Math.Max(m_intMainContainerWidth, lblItem.Width);
                 m_intMainContainerHeight += 5;
 
                 // No line is drawn after the last item.
@@ -282,7 +282,7 @@ namespace alvoDor
             reader.Dispose();
             // Content is at least as wide as the panel. The lines get 100 extra pixels so they
             // still span the view after horizontal scrolling.
-            m_intMainContainerWidth = (int)Math.Max(m_intMainContainerWidth, pnlMainContainer.Width);
+            m_intMainContainerWidth = Math.Max(m_intMainContainerWidth, pnlMainContainer.Width);
 
             foreach (Control objItem in pnlMainContainer.Controls)
             {
@@ -310,7 +310,7 @@ namespace alvoDor
             vsbScrollBar.Minimum = 0;
             // The vertical range is the content height beyond the visible panel plus 3 pixels, and
             // never below 0.
-            vsbScrollBar.Maximum = (int)Math.Max(0, (m_intMainContainerHeight - this.pnlMainContainer.Height + 3));
+            vsbScrollBar.Maximum = Math.Max(0, (m_intMainContainerHeight - this.pnlMainContainer.Height + 3));
             hsbScrollBar.Minimum = 0;
             hsbScrollBar.Maximum = Math.Max(0, (m_intMainContainerWidth - this.pnlMainContainer.Width));
             // A smaller range lowers the values; the items move back by as much.
