@@ -228,10 +228,10 @@ namespace alvoDor
             // its failure log.
             if (this.strFileLogs == "1")
             {
-                string DateTimeNowSteing = DateTime.Now.ToString("yyyy_MM_dd_HHmmss");
+                string DateTimeNowString = DateTime.Now.ToString("yyyy_MM_dd_HHmmss");
                 string RandomString = clsString.GetRandomString(8);
-                string LogsSuccessFile = Path.Combine(Application.StartupPath, "logs", DateTimeNowSteing + "_" + RandomString + "_成功.txt");
-                string LogsFailureFile = Path.Combine(Application.StartupPath, "logs", DateTimeNowSteing + "_" + RandomString + "_失败.txt");
+                string LogsSuccessFile = Path.Combine(Application.StartupPath, "logs", DateTimeNowString + "_" + RandomString + "_成功.txt");
+                string LogsFailureFile = Path.Combine(Application.StartupPath, "logs", DateTimeNowString + "_" + RandomString + "_失败.txt");
 
                 this.txtLogsSuccessFile.Text = LogsSuccessFile;
                 this.txtLogsFailureFile.Text = LogsFailureFile;
