@@ -1102,7 +1102,7 @@ namespace alvoDor
 
             // The extension list is split on ';' only. Entries are not trimmed, so a space after a
             // ';' makes that entry never match.
-            string[] toArray = strExtList.ToLower().Split(';');
+            string[] arrExtList = strExtList.ToLower().Split(';');
 
             //if dir exists then
             DirectoryInfo di = new DirectoryInfo(strPath);
@@ -1120,7 +1120,7 @@ namespace alvoDor
             {
                 // The match is exact and case-folded on both sides. A file with no extension
                 // matches only if the list has an empty entry.
-                if (this.IsInArray(toArray, subFi.Extension.ToLower()))
+                if (this.IsInArray(arrExtList, subFi.Extension.ToLower()))
                 {
                     //操作方式
                     //(1：替换；2：查找)
@@ -1229,11 +1229,11 @@ namespace alvoDor
             this.stopwatch.Reset();
 
             //1.开线程：用于获取文件个数
-            this.threadFilesCount = new Thread(new ThreadStart(_runThread01));
+            this.threadFilesCount = new Thread(new ThreadStart(_runThreadFilesCount));
             this.threadFilesCount.Start();
 
             //2.开线程：用于操作文件
-            this.threadOperate = new Thread(new ThreadStart(_runThread02));
+            this.threadOperate = new Thread(new ThreadStart(_runThreadOperate));
             this.threadOperate.Start();
 
             // Timing starts after both threads are launched and stops in _showProcessBar.
@@ -1241,7 +1241,7 @@ namespace alvoDor
         }
 
         //获取文件个数线程
-        private void _runThread01()
+        private void _runThreadFilesCount()
         {
             this._getTotalFilesCountNow(this.strPath, this.IsIncludeSubDirectory);
         }
@@ -1251,7 +1251,7 @@ namespace alvoDor
         //(1：替换；2：查找)
         //查找子目录
         //区分大小写
-        private void _runThread02()
+        private void _runThreadOperate()
         {
             this._doProcessNow(this.intOperate, this.strPath, this.strExtList, this.strFind, this.strReplace, this.IsMatchCase, this.IsIncludeSubDirectory);
         }
